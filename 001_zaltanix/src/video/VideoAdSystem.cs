@@ -1,6 +1,5 @@
 using Zaltanix.Core;
 using Zaltanix.Core.Analytics;
-using Zaltanix.Core.Game.Messaging.Model;
 using Zaltanix.Core.Game.Utils.ExtensionMethods;
 using Zaltanix.Messaging;
 

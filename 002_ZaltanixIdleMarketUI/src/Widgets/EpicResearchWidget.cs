@@ -109,8 +109,6 @@ namespace Zaltanix.IdleMarket.UI.Widgets
         /// </summary>
         public void SetResearch(string id)
         { 
-            // When the id is not owned, _dynamicModel keeps whatever it held before, so reusing
-            // this widget for another research can carry a stale dynamic model over.
             if (_marketGameDynamicModel.premiumResearches.ContainsKey(id))
             {
                 _dynamicModel = _marketGameDynamicModel.premiumResearches[id];
@@ -118,6 +116,7 @@ namespace Zaltanix.IdleMarket.UI.Widgets
             }
             else
             {
+                _dynamicModel = null;
                 SetStaticModel(id);
             }
         }
@@ -194,11 +193,11 @@ namespace Zaltanix.IdleMarket.UI.Widgets
             call.templateId = _staticModel.id;
             call.time = _serverTimeController.Time;
 
-            // Purchases are blocked only at exactly max_level. A level above it would index past
-            // the price table below.
+            // Purchases are blocked at max_level and above, so the price table below is never
+            // read past its end.
             int currentLevel = _dynamicModel != null ? _dynamicModel.level : 0;
 
-            if(currentLevel == _staticModel.max_level)
+            if(currentLevel >= _staticModel.max_level)
             {
                 return;
             }

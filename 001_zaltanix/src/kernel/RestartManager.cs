@@ -1,0 +1,7 @@
+namespace zaltanix.kernel
+{
+    public class RestartManager
+    {
+        public bool isInactivityCheckDisabled;
+    }
+}

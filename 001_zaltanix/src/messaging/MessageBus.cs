@@ -1,0 +1,10 @@
+namespace Zaltanix.Messaging
+{
+    public interface IMessageBus
+    {
+    }
+
+    public class MessageBus : IMessageBus
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Zaltanix.IdleMarket.UI.Buttons
+{
+    public class MarketButton : MonoBehaviour
+    {
+    }
+}
