@@ -103,6 +103,11 @@ namespace Zenject
             return (T)Resolve(typeof(T), null);
         }
 
+        public T ResolveId<T>(object id)
+        {
+            return (T)Resolve(typeof(T), id);
+        }
+
         private object Resolve(Type type, object id)
         {
             if (_bindings.TryGetValue(type, out var list))
