@@ -19,7 +19,6 @@ namespace DG.Tweening
     {
         internal const double EPSILON = 1e-4;
         internal Ease ease;
-        internal object id;
         internal double duration;
         internal TweenCallback onComplete;
         private readonly int _createdFrame = Engine.frameCount;
@@ -94,9 +93,9 @@ namespace DG.Tweening
         {
         }
 
+        /// <summary>The id only serves to kill tweens by id, which nothing here does.</summary>
         public Sequence SetId(object id)
         {
-            this.id = id;
             return this;
         }
 

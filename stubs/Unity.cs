@@ -80,11 +80,7 @@ namespace UnityEngine
         public Vector2 anchoredPosition;
     }
 
-    public class Behaviour : Component
-    {
-    }
-
-    public class MonoBehaviour : Behaviour
+    public class MonoBehaviour : Component
     {
         public Coroutine StartCoroutine(IEnumerator routine)
         {
@@ -311,7 +307,7 @@ namespace UnityEngine
         public string text;
     }
 
-    public class CanvasGroup : Behaviour
+    public class CanvasGroup : Component
     {
         public float alpha = 1;
     }
