@@ -57,6 +57,12 @@ namespace DG.Tweening
             onComplete?.Invoke();
         }
 
+        /// <summary>Stops the tween where it is; its OnComplete is not called.</summary>
+        public void Kill()
+        {
+            DOTween.active.Remove(this);
+        }
+
         /// <summary>Moves to the given position on the tween's own time line.</summary>
         internal abstract void Goto(double position);
     }

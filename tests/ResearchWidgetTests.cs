@@ -153,18 +153,21 @@ namespace Zaltanix.Tests
         public void StoreResearchShowsTheErrorPopupWhenUnpaidAndRaisesTheLevelWhenPaid()
         {
             var popups = _scene.container.Resolve<UISystem>().Popups;
+            popups.shown.Push("Researches");
             Show("general_manager");
 
             _widget.OnUpgradeButtonClick();
             Assert.Equal(new[] { "popup shown: WaitingServerResponse", "popup hidden: WaitingServerResponse" }, Debug.lines.TakeLast(2));
             Engine.Run(0.25);
-            Assert.Equal(new[] { "Error" }, popups.shown);
+            Assert.Equal(new[] { "Error", "Researches" }, popups.shown);
 
+            popups.HideCurrentPopup();
             Store.paid = true;
             _widget.OnUpgradeButtonClick();
             Assert.Equal(1, _localPlayer.premiumResearches["general_manager"].level);
             Assert.StartsWith("CallInApp", GameServer.calls.Last());
             Assert.True(Active("_completedObject"));
+            Assert.Equal(new[] { "Researches" }, popups.shown);
         }
     }
 }

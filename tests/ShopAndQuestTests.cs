@@ -99,6 +99,12 @@ namespace Zaltanix.Tests
             Engine.Run(0.95);
             Assert.Equal((false, -112f, 0f), State(widget));
 
+            widget.ShowInfo("Third", null);
+            Engine.Run(2.1);
+            widget.ShowInfo("Fourth", null);
+            Engine.Run(0.5);
+            Assert.Equal((true, -220f, 1f), State(widget));
+
             var parent = new GameObject("Panel");
             parent.SetActive(false);
             var hidden = _scene.Create<QuestInfoWidget>(parent.transform);

@@ -284,10 +284,6 @@ namespace Zaltanix.IdleMarket.UI.Widgets
 
         private void OnPurchaseSuccess()
         {
-            // A second HideCurrentPopup follows the one in OnInAppPurchaseFinished, so two popups
-            // can be closed here.
-            _uiSystem.Popups.HideCurrentPopup();
-
             RefreshModels();
             RefreshVisuals();
 
@@ -296,16 +292,12 @@ namespace Zaltanix.IdleMarket.UI.Widgets
 
         private void OnPurchaseError()
         {
-            // The waiting popup is closed, then the error popup is shown, each after a 0.1 s
-            // delay. The sequence carries the "UI" id, so it can be killed with the other UI
-            // tweens.
+            // OnInAppPurchaseFinished has already closed the waiting popup; the error popup is
+            // shown after a 0.2 s delay. The sequence carries the "UI" id, so it can be killed
+            // with the other UI tweens.
             Sequence errorSequence = DOTween.Sequence();
             errorSequence.SetId("UI");
             errorSequence.AppendInterval(0.1f);
-            errorSequence.AppendCallback(() =>
-            {
-                _uiSystem.Popups.HideCurrentPopup();
-            });
             errorSequence.AppendInterval(0.1f);
             errorSequence.AppendCallback(() =>
             {

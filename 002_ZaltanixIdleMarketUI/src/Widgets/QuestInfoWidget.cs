@@ -18,6 +18,7 @@ namespace Zaltanix.IdleMarket.UI.Widgets
         public RectTransform rectTransform;
 
         private Coroutine _waitAndHideCoroutine;
+        private Sequence _hideSequence;
 
         private const float DURATION = 0.2f;
         private const float POSITION_Y = -220;
@@ -28,13 +29,14 @@ namespace Zaltanix.IdleMarket.UI.Widgets
             label.text = text;
             icon.sprite = sprite;
 
-            // A new notice cancels the pending hide of the previous one, so each text gets its
-            // full two seconds.
+            // A new notice cancels the pending or running hide of the previous one, so each text
+            // gets its full two seconds and is not deactivated by the old hide's end.
             if (_waitAndHideCoroutine != null)
             {
                 StopCoroutine(_waitAndHideCoroutine);
                 _waitAndHideCoroutine = null;
             }
+            _hideSequence?.Kill();
 
             Show();
 
@@ -75,6 +77,7 @@ namespace Zaltanix.IdleMarket.UI.Widgets
         public void Hide()
         {
             Sequence hideSequence = DOTween.Sequence();
+            _hideSequence = hideSequence;
             hideSequence.SetId("UI");
             hideSequence.Append(rectTransform.DOAnchorPosY(POSITION_Y, 0));
             hideSequence.Append(canvasGroup.DOFade(1, 0));

@@ -178,10 +178,6 @@ namespace Zaltanix.IdleMarket.UI.Widgets
             Sequence errorSequence = DOTween.Sequence();
             errorSequence.SetId("UI");
             errorSequence.AppendInterval(0.1f);
-            errorSequence.AppendCallback(() =>
-            {
-                _uiSystem.Popups.HideCurrentPopup();
-            });
             errorSequence.AppendInterval(0.1f);
             errorSequence.AppendCallback(() =>
             {
