@@ -36,8 +36,8 @@ namespace zaltanix.video
 
         private Action<bool> _onVideoReceivedAction;
         public Action<bool> _onVideoShownAction;
-        private Action _onOferwallOpenedAction;
-        private Action _onOferwallClosedAction;
+        private Action _onOfferwallOpenedAction;
+        private Action _onOfferwallClosedAction;
 
         private int _adProviderReplies;
         private bool _adProviderTracked;
@@ -165,7 +165,7 @@ namespace zaltanix.video
             AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
             jc.GetStatic<AndroidJavaObject>("currentActivity").Call("loadRewardVideoAdByPosition", position);
         }
-        public static bool isAdAvai()
+        public static bool isAdAvailable()
         {
             return VideoAdSystem.instance.IsVideoAvailable();
         }
@@ -175,10 +175,10 @@ namespace zaltanix.video
         /// </summary>
         public static void loadAd(int adId)
         {
-            Debug.Log("ggad:loadAd-" + VideoAdSystem.isAdAvai());
+            Debug.Log("ggad:loadAd-" + VideoAdSystem.isAdAvailable());
             // When no ad is available, only reward requests show a toast. Banner and interstitial
             // requests return quietly.
-            if (!isAdAvai())
+            if (!isAdAvailable())
             {
                 if (adId > 0)
                 {
@@ -209,20 +209,20 @@ namespace zaltanix.video
                     // holds.
                     if (!PlayerPrefs.HasKey("no_ad"))
                     {
-                        int cc = PlayerPrefs.GetInt("showcount", 0);
+                        int showCount = PlayerPrefs.GetInt("showcount", 0);
                         // Treats a corrupted or negative stored count as zero.
-                        if (cc < 0)
-                            cc = 0;
+                        if (showCount < 0)
+                            showCount = 0;
                         // An interstitial is shown only when the count before this call is a
                         // nonzero multiple of 5. Counts 0 to 4 show nothing and 5 shows one, so
                         // the first one appears on the sixth call and then every fifth call.
-                        if (cc != 0 && cc % 5 == 0)
+                        if (showCount != 0 && showCount % 5 == 0)
                         {
                             AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
                             jc.GetStatic<AndroidJavaObject>("currentActivity").Call("loadInterstitialAd", adId);
                         }
                         // The count increases on every call, whether or not an ad was shown.
-                        PlayerPrefs.SetInt("showcount", cc + 1);
+                        PlayerPrefs.SetInt("showcount", showCount + 1);
                     }
                 }
                 else
