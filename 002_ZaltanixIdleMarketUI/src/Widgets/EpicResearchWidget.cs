@@ -335,7 +335,7 @@ namespace Zaltanix.IdleMarket.UI.Widgets
             else
             {
                 // Fill is level over max_level. Level 3 of 5 gives 0.6.
-                _slider.value = (float)_dynamicModel.level / (float)_staticModel.max_level;
+                _slider.value = (float)_dynamicModel.level / _staticModel.max_level;
 
                 _progressLabel.text = GetProgressValue();
                 _levelValueLabel.text = _dynamicModel.level.ToString();
@@ -402,12 +402,10 @@ namespace Zaltanix.IdleMarket.UI.Widgets
         {
             string price;
 
-            NativeInApp nativeInApp = null;
-
             // The store's localized price is used when the store knows the product. Otherwise
             // pseudoprice from static data is shown. A price of 0, or a missing in-app entry,
             // shows the "free" text.
-            if (_nativeInAppSystem.nativeInApps.TryGetValue(_staticModel.in_app, out nativeInApp))
+            if (_nativeInAppSystem.nativeInApps.TryGetValue(_staticModel.in_app, out NativeInApp nativeInApp))
             {
                 if (nativeInApp.priceValue == 0)
                 {
@@ -455,9 +453,7 @@ namespace Zaltanix.IdleMarket.UI.Widgets
             _titleLabel.color = colorGrey;
             _levelBackground.sprite = _assetProvider.ProvideResourceByName<Sprite>("tab_gradient_black");
             _progressLabel.color = colorGrey;
-            _titleLabel.color = colorGrey;
             _descLabel.color = colorGrey;
-            _levelValueLabel.color = colorGrey;
         }
 
         private void SetColorsAsPurchased()

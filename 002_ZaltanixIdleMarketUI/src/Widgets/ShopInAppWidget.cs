@@ -111,13 +111,11 @@ namespace Zaltanix.IdleMarket.UI.Widgets
 
         private void SetPrice()
         {
-            NativeInApp nativeInApp = null;
-
             string articlePrice;
 
             // The store price is preferred. Otherwise pseudoprice is shown with a "$" suffix, and
             // 0 shows the "free" text.
-            if (_nativeInAppSystem.nativeInApps.TryGetValue(_inAppStaticModel.sku, out nativeInApp))
+            if (_nativeInAppSystem.nativeInApps.TryGetValue(_inAppStaticModel.sku, out NativeInApp nativeInApp))
             {
                 if (nativeInApp.priceValue == 0)
                 {
@@ -189,7 +187,7 @@ namespace Zaltanix.IdleMarket.UI.Widgets
         private void ShowFlyingGems(int gemsAmount)
         {
             _uiSystem.Effects.ShowGemsExplosion();
-            _uiSystem.Effects.AddGemsAnimated(gemsAmount, UnityEngine.Vector2.zero);
+            _uiSystem.Effects.AddGemsAnimated(gemsAmount, Vector2.zero);
         }
     }
 }
